@@ -46,12 +46,12 @@ namespace ColorPicker3D
             this.wpf3Dcontrol.ResetModel(colorPickerCore.cubes);
             this.colorPickerCore.ColorChanged += new ColorChangedDelegate(this.ColorPickerCore_ColorChanged);
             this.wpf3Dcontrol.viewport3D1.MouseMove += new MouseEventHandler(this.Viewport3D1_MouseMove);
-            this.wpf3Dcontrol.cameraKeyed.currentCameraMode = CameraKeyed.CameraMode.ArcBall;
+            this.wpf3Dcontrol.cameraKeyed.currentCameraMode = CameraKeyed.CameraMode.orbit;
             this.wpf3Dcontrol.cameraKeyed.orbitalDistance = 4.0;
             // The preview sphere gets its model only from DrawSphere, so it starts with rendering
             // skipped.
             this.sphereVisualizer.skipRendering = true;
-            this.sphereVisualizer.cameraKeyed.currentCameraMode = CameraKeyed.CameraMode.Turnaround;
+            this.sphereVisualizer.cameraKeyed.currentCameraMode = CameraKeyed.CameraMode.rotateModel;
             this.txtSpecularPower.GotFocus += new RoutedEventHandler(this.TxtSpecularPower_GotFocus);
             // Mouse down applies tempColor, so the color shown is the one set by the last mouse
             // move on the cube.

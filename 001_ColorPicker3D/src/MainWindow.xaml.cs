@@ -198,7 +198,7 @@ namespace ColorPicker3D
 
 
 
-            wpfControl1.cameraKeyed.currentCameraMode = Wpf3D.CameraKeyed.CameraMode.ThirdPersonShooter;
+            wpfControl1.cameraKeyed.currentCameraMode = Wpf3D.CameraKeyed.CameraMode.orbit;
             wpfControl1.cameraKeyed.orbitalDistance = 5;
             wpfControl1.MouseDoubleClick += WpfControl1_MouseDoubleClick;
             

@@ -30,7 +30,7 @@ namespace ColorPicker3D
             for (int i = 0; i < material3s.Count; i++)
             {
                 Wpf3DControl wpf3DControl = new Wpf3DControl();
-                wpf3DControl.cameraKeyed.currentCameraMode = Wpf3D.CameraKeyed.CameraMode.EarthDiagram;
+                wpf3DControl.cameraKeyed.currentCameraMode = Wpf3D.CameraKeyed.CameraMode.rotateModel;
                 wpf3DControl.skipRendering = true;
                 // Square previews sized 20 less than the control's height. A height below 20 gives
                 // a negative size, which WPF rejects.
