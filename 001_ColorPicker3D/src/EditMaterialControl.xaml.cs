@@ -89,6 +89,7 @@ namespace ColorPicker3D
                 this.btnDiffuseColor.IsEnabled = true;
                 this.btnDiffuseTexture.IsEnabled = false;
                 this.rightPaneContentControl.Content = this.wpf3Dcontrol;
+                this.wpf3Dcontrol.skipRendering = false;
                 this.btnDiffuseColor.BorderThickness = new Thickness(3.0);
                 this.btnDiffuseTexture.BorderThickness = new Thickness(1.0);
             }
@@ -206,6 +207,7 @@ namespace ColorPicker3D
             }
             this.activeColor = ActiveColor.Diffuse;
             this.rightPaneContentControl.Content = this.wpf3Dcontrol;
+            this.wpf3Dcontrol.skipRendering = false;
             this.InterfaceHasChanged();
             this.SetDiffuseBorder();
             this.btnDiffuseColor.BorderThickness = new Thickness(3.0);
@@ -304,6 +306,7 @@ namespace ColorPicker3D
             }
             this.activeColor = ActiveColor.Specular;
             this.rightPaneContentControl.Content = this.wpf3Dcontrol;
+            this.wpf3Dcontrol.skipRendering = false;
             this.InterfaceHasChanged();
             this.SetSpecularBorder();
             this.btnSpecularColor.BorderThickness = new Thickness(3.0);

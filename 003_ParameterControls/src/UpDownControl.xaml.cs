@@ -106,12 +106,13 @@ namespace ParameterControls
 
         public void ConstrainToRange()
             {
-            // Unparseable text reads as 0, so with minimum 1 the text "abc" becomes 1.
+            // Unparseable text reads as 0, so with minimum 1 the text "abc" becomes 1. The bound
+            // goes into the text box as it is, since rounding it could land outside the range.
             if (Value > maximum)
-                { Value = maximum; }
+                { textBox1.Text = Convert.ToString(maximum); }
 
             if (Value < minimum)
-                { Value = minimum; }
+                { textBox1.Text = Convert.ToString(minimum); }
             }
 
         public void FireFocused()

@@ -88,15 +88,13 @@ namespace Wpf3D
             rotationYaw=0;
             rotationPitch=0;
             freeYaw=0;
-            // freeDistance is read here before it is reset below, so free mode starts at whatever
-            // freeDistance held before this call.
-            freePosition = new Point3D(0, 0, freeDistance);
             modelRotation = Transform3D.Identity;
             Vector3D v = new Vector3D(0, 0, -1);
             modelForward = modelRotation.Transform(v);
             orbitalDistance = 5;
             rotationDistance = 5;
             freeDistance = 5;
+            freePosition = new Point3D(0, 0, freeDistance);
             orbitalDistanceIncrement = 5;
             rotationDistanceIncrement = 5;
             // Uses rotationDistance just after it is set to 5, so the camera sits at (0,0,5)
@@ -193,8 +191,7 @@ namespace Wpf3D
                 }
 
                 Vector3D lookDir = L;
-                // lookDir is scaled in place, so if W and S are both held S scales the
-                // already-scaled vector, and the two moves do not cancel.
+                // S scales L itself, not the vector W already scaled, so holding both cancels.
                 if (Keyboard.IsKeyDown(Key.W))
                 {
                     
@@ -204,7 +201,7 @@ namespace Wpf3D
 
                 if (Keyboard.IsKeyDown(Key.S))
                 {
-                    lookDir *= -speed * elapsed;
+                    lookDir = L * -speed * elapsed;
                     freePosition += lookDir;
                 }
 

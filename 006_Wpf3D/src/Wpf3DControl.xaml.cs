@@ -31,10 +31,16 @@ namespace Wpf3D
             InitializeComponent();
 
             // The per-frame hook is skipped in the designer, so no camera or keyboard polling runs
-            // there.
+            // there; elsewhere it runs only while the control is loaded, so a removed control is
+            // released.
             if (!DesignerProperties.GetIsInDesignMode(this))
             {
-                CompositionTarget.Rendering += new EventHandler(CompositionTarget_Rendering);
+                Loaded += delegate
+                {
+                    CompositionTarget.Rendering -= new EventHandler(CompositionTarget_Rendering);
+                    CompositionTarget.Rendering += new EventHandler(CompositionTarget_Rendering);
+                };
+                Unloaded += delegate { CompositionTarget.Rendering -= new EventHandler(CompositionTarget_Rendering); };
             }
             PrepViewport();
         }

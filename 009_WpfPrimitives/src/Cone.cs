@@ -40,9 +40,6 @@ namespace WpfPrimitives
                 heightBottom = 0;
             }
 
-            // From here on, height holds half the input and is used only for the slope of the
-            // normals.
-            height /= 2;
             double radius = diameter / 2;
 
 
@@ -55,9 +52,10 @@ namespace WpfPrimitives
             {
                 Vector3D outerNormal = GetCircleVector(i, tessellation);
                 Vector3D normalUp = outerNormal;
+                // Angles in radians; for a unit radial part the side normal rises radius/height.
                 double angleFromAxis = Math.Atan(height / radius);
-                double angletoCenterOfCircle = 90 - angleFromAxis;
-                double circleXYRadius = Math.Sin(angletoCenterOfCircle) * radius;
+                double angletoCenterOfCircle = Math.PI / 2 - angleFromAxis;
+                double circleXYRadius = Math.Tan(angletoCenterOfCircle);
                 normalUp.Y = circleXYRadius;
                 normalUp.Normalize();
 

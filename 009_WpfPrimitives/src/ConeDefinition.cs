@@ -36,16 +36,16 @@ namespace WpfPrimitives
 
 
         /// <summary>
-        /// Combines half the height with the base radius. For example, height 1 and diameter 1 give
-        /// sqrt(0.25+0.25) ≈ 0.707.
+        /// The farther of the apex, 2/3 of the height above the origin, and the rim, a third of the
+        /// height below it. For example, height 1 and diameter 1 give 2/3.
         /// </summary>
         public override double BoundingSphereRadius
         {
             get
             {
                 double halfRadius = diameter/2;
-                double halfHeight = height/2;
-                return Math.Sqrt(halfHeight*halfHeight + halfRadius*halfRadius);
+                double thirdHeight = height/3;
+                return Math.Max(2*thirdHeight, Math.Sqrt(thirdHeight*thirdHeight + halfRadius*halfRadius));
             }
         }
     }

@@ -108,9 +108,7 @@ namespace WpfWorld
                 var encoder = new BmpBitmapEncoder();
                 encoder.Frames.Add(BitmapFrame.Create(bitmapImage));
                 encoder.Save(ms);
-                // GetBuffer returns the whole internal buffer, which can be longer than the
-                // written BMP data.
-                return ms.GetBuffer();
+                return ms.ToArray();
             }
         }
     }

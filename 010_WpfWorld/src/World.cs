@@ -49,8 +49,13 @@ namespace WpfWorld
 
             for (int i=0; i < worldData.positionedMaterialedDefinitions.Count; i++)
             {
- 				// An unknown primitive name gives null here, and reading .mesh then throws.
- 				MeshGeometry3D meshGeometry3D = PositionedMaterialedDefinition.NameToPrimitive(worldData.primitiveInstantiables, worldData.positionedMaterialedDefinitions[i].primitiveName).mesh;
+ 				// An instance with an unknown primitive name has no mesh, so it is skipped.
+ 				PrimitiveInstantiable primitive = PositionedMaterialedDefinition.NameToPrimitive(worldData.primitiveInstantiables, worldData.positionedMaterialedDefinitions[i].primitiveName);
+ 				if (primitive == null)
+ 				{
+ 					continue;
+ 				}
+ 				MeshGeometry3D meshGeometry3D = primitive.mesh;
 
                 GeometryModel3D model;
 				MaterialInstantiable material3 = PositionedMaterialedDefinition.NameToMaterial(worldData.materialInstantiables, worldData.positionedMaterialedDefinitions[i].materialName);
