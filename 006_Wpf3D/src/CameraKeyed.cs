@@ -246,9 +246,9 @@ namespace Wpf3D
                 // axes.
                 modelMatrix.Rotate(new Quaternion(new Vector3D(0, 1, 0), rotationYaw));
                 modelMatrix.Rotate(new Quaternion(new Vector3D(1, 0, 0), rotationPitch));
-                MatrixTransform3D modelInverse = new MatrixTransform3D(modelMatrix);
+                MatrixTransform3D modelTransform = new MatrixTransform3D(modelMatrix);
                 
-                modelRotation= modelInverse;
+                modelRotation= modelTransform;
                 Vector3D forward = new Vector3D(0, 0, -1);
                 modelForward = modelRotation.Transform(forward);
 

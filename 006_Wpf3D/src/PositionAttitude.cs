@@ -30,9 +30,9 @@ namespace Wpf3D
             TranslateTransform3D trans = new TranslateTransform3D(positionAttitude.position.X, positionAttitude.position.Y, positionAttitude.position.Z);
             // Expects attitude in degrees, as YawPitchRollToMatrix passes the values to
             // AxisAngleRotation3D.
-            Transform3D rolRotation = YawPitchRoll.YawPitchRollToMatrix(positionAttitude.attitude);
+            Transform3D rotation = YawPitchRoll.YawPitchRollToMatrix(positionAttitude.attitude);
             Transform3DGroup group = new Transform3DGroup();
-            group.Children.Add(rolRotation);
+            group.Children.Add(rotation);
             group.Children.Add(trans);
             return group;
         }

@@ -118,9 +118,9 @@ namespace Wpf3D
         public static ModelVisual3D CreateDefaultAmbientLightModel()
         {
             ModelVisual3D retVal = new ModelVisual3D();
-            AmbientLight dl = new AmbientLight();
-            dl.Color = Colors.DimGray;
-            retVal.Content = dl;
+            AmbientLight al = new AmbientLight();
+            al.Color = Colors.DimGray;
+            retVal.Content = al;
             return retVal;
         }
 

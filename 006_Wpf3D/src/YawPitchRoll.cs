@@ -72,14 +72,14 @@ Roll = DegreesToRadians(inYawPitchRoll.Roll) };
             AxisAngleRotation3D rollRotation = new AxisAngleRotation3D(new Vector3D(0, 0, -1), inYawPitchRoll.Roll);
             AxisAngleRotation3D pitchRotation = new AxisAngleRotation3D(new Vector3D(1, 0, 0), inYawPitchRoll.Pitch);
             AxisAngleRotation3D yawRotation = new AxisAngleRotation3D(new Vector3D(0, -1, 0), inYawPitchRoll.Yaw);
-            RotateTransform3D rolRotate = new RotateTransform3D(rollRotation);
+            RotateTransform3D rollRotate = new RotateTransform3D(rollRotation);
             RotateTransform3D pitchRotate = new RotateTransform3D(pitchRotation);
             RotateTransform3D yawRotate = new RotateTransform3D(yawRotation);
-            Transform3DGroup images = new Transform3DGroup();
-            images.Children.Add(rolRotate);
-            images.Children.Add(pitchRotate);
-            images.Children.Add(yawRotate);
-            return images;
+            Transform3DGroup rotations = new Transform3DGroup();
+            rotations.Children.Add(rollRotate);
+            rotations.Children.Add(pitchRotate);
+            rotations.Children.Add(yawRotate);
+            return rotations;
         }
 
         /// <summary>

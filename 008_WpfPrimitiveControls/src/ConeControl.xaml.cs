@@ -50,12 +50,12 @@ namespace WpfPrimitiveControls
         {
             get
             {
-                ConeDefinition cylinderDefinition = new ConeDefinition();
-                cylinderDefinition.height = upDownHeight.Value;
-                cylinderDefinition.diameter = upDownDiameter.Value;
-                cylinderDefinition.tessellation = upDownTesselations.IntegerValue;
+                ConeDefinition coneDefinition = new ConeDefinition();
+                coneDefinition.height = upDownHeight.Value;
+                coneDefinition.diameter = upDownDiameter.Value;
+                coneDefinition.tessellation = upDownTesselations.IntegerValue;
 
-                return cylinderDefinition;
+                return coneDefinition;
             }
             // Each field assignment can raise Changed before the remaining fields are set, so a
             // handler may see a cone that is only partly updated.

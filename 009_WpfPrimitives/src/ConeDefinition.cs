@@ -43,9 +43,9 @@ namespace WpfPrimitives
         {
             get
             {
-                double halfRadius = diameter/2;
+                double radius = diameter/2;
                 double thirdHeight = height/3;
-                return Math.Max(2*thirdHeight, Math.Sqrt(thirdHeight*thirdHeight + halfRadius*halfRadius));
+                return Math.Max(2*thirdHeight, Math.Sqrt(thirdHeight*thirdHeight + radius*radius));
             }
         }
     }

@@ -41,9 +41,9 @@ namespace WpfPrimitives
         {
             get
             {
-                double halfRadius = diameter / 2;
+                double radius = diameter / 2;
                 double halfHeight = height / 2;
-                return Math.Sqrt(halfHeight * halfHeight + halfRadius * halfRadius);
+                return Math.Sqrt(halfHeight * halfHeight + radius * radius);
             }
         }
     }
