@@ -424,7 +424,6 @@ namespace ColorPicker3D
         {
             this.material3.BuildMaterialGroup();
             MaterialGroup materialGroup = this.material3.materialGroup;
-            GeometryModel3D model;
             if (mesh == null)
             {
                 // The mesh is built once, on the first redraw, and kept for later calls.
@@ -433,7 +432,7 @@ namespace ColorPicker3D
             }
             // The model gets the material on its back faces as well, so both sides of the sphere
             // are shaded.
-            model = MaterialHelper.CreateBackMaterialedModel(mesh, materialGroup);
+            GeometryModel3D model = MaterialHelper.CreateBackMaterialedModel(mesh, materialGroup);
             this.sphereVisualizer.ResetModel(model);
         }
 

@@ -60,8 +60,6 @@ namespace ColorPicker3D
             double m = v.Length;
 
             SphereDefinition sphereDefinition = new SphereDefinition(m * 2);
-            Color color = Colors.DarkGray;
-            color.A = 128;
             sphere = new Sphere(sphereDefinition);
 
             PrimitiveDefinition cubeDefinition = new BoxDefinition(cubeSize);            

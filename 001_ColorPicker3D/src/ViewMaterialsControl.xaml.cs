@@ -72,9 +72,8 @@ namespace ColorPicker3D
             material3.BuildMaterialGroup();
             MaterialGroup materialGroup = material3.materialGroup;
 
-            MeshGeometry3D mesh = null;
             SphereDefinition sphereDefinition = new SphereDefinition(5);
-            mesh = PrimitiveHelper.Build(sphereDefinition);
+            MeshGeometry3D mesh = PrimitiveHelper.Build(sphereDefinition);
             return MaterialHelper.CreateBackMaterialedModel(mesh, materialGroup);
         }
     }

@@ -50,19 +50,14 @@ namespace WpfControls
         {
             get
             {
-                
                 // Arguments follow the yaw, pitch, roll order of the three fields.
-                YawPitchRoll value = new YawPitchRoll(upDownYaw.Value, upDownPitch.Value, upDownRoll.Value);
-                return value;
+                return new YawPitchRoll(upDownYaw.Value, upDownPitch.Value, upDownRoll.Value);
             }
             set
             {
-                YawPitchRoll v = value;
-                // Each field write may raise Changed, so listeners can see a partly updated
-                // orientation in between.
-                upDownYaw.Value = v.Yaw;
-                upDownPitch.Value = v.Pitch;
-                upDownRoll.Value = v.Roll;
+                upDownYaw.Value = value.Yaw;
+                upDownPitch.Value = value.Pitch;
+                upDownRoll.Value = value.Roll;
             }
         }
 

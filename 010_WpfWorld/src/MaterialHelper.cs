@@ -90,9 +90,8 @@ namespace WpfWorld
 			imageBrush.ImageSource = new BitmapImage(new Uri(path));
 
             DiffuseMaterial diffuseMaterial = new DiffuseMaterial(imageBrush);
-            SpecularMaterial specularMaterial;
             // The same image brush drives the specular highlight as well as the diffuse colour.
-            specularMaterial = new SpecularMaterial(imageBrush, 50);
+            SpecularMaterial specularMaterial = new SpecularMaterial(imageBrush, 50);
 
             MaterialGroup materialGroup = new MaterialGroup();
             materialGroup.Children.Add(diffuseMaterial);
