@@ -54,8 +54,6 @@ namespace WpfControls
             }
             set
             {
-                // Each assignment may raise the field's Changed, so one Value set can raise
-                // Changed up to three times.
                 upDownX.Value = value.X;
                 upDownY.Value = value.Y;
                 upDownZ.Value = value.Z;

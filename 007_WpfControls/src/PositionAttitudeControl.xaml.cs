@@ -43,8 +43,6 @@ namespace WpfControls
             }
             set
             {
-                // Position is written before attitude, so listeners see Changed from the position
-                // fields first.
                 positionSelectedControl.Value = value.position;
                 rotateSelectedControl.Value = value.attitude;
             }

@@ -52,8 +52,6 @@ namespace WpfControls
             }
             set
             {
-                // Each field write may raise Changed on its own, so a single Value set can notify
-                // up to three times.
                 upDownX.Value = value.X;
                 upDownY.Value = value.Y;
                 upDownZ.Value = value.Z;

@@ -44,7 +44,6 @@ namespace WpfControls
             }
             set
             {
-                // Setting X first may raise Changed while Y still holds its old value.
                 upDownX.Value = value.X;
                 upDownY.Value = value.Y;
             }

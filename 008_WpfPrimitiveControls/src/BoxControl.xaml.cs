@@ -47,8 +47,7 @@ namespace WpfPrimitiveControls
 
         /// <summary>
         /// The getter builds a fresh BoxDefinition on each read, so changing the returned object
-        /// does not update the fields. The setter writes X, Y and Z one at a time, so Changed can
-        /// fire up to three times.
+        /// does not update the fields.
         /// </summary>
         public BoxDefinition Value
         {

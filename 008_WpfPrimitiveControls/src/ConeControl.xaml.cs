@@ -57,8 +57,6 @@ namespace WpfPrimitiveControls
 
                 return coneDefinition;
             }
-            // Each field assignment can raise Changed before the remaining fields are set, so a
-            // handler may see a cone that is only partly updated.
             set
             {
                 upDownHeight.Value = value.height;

@@ -55,8 +55,6 @@ namespace WpfPrimitiveControls
 
                 return cylinderDefinition;
             }
-            // Each assignment may raise Changed, so listeners can see height already set while
-            // diameter still holds its old value.
             set
             {
                 upDownHeight.Value = value.height;

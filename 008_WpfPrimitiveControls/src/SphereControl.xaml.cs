@@ -49,7 +49,6 @@ namespace WpfPrimitiveControls
 
                 return sphereDefinition;
             }
-            // Setting diameter can raise Changed before tessellation is updated.
             set
             {
                 upDownDiameter.Value = value.diameter;
